@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class GameCenterStart : MonoBehaviour
+{
+	public GameCenterStart()
+	{
+	}
+
+	void Start()
+	{
+	}
+	
+	void Update ()
+	{
+
+	
+	}
+
+
+	/// <summary>
+	/// Authentication callback. Only a failure is logged.
+	/// </summary>
+	void ProcessAuthentication (bool success) {
+		if (success) {
+		}
+		else
+			Debug.Log ("Failed to authenticate");
+	}
+}
