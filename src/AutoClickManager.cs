@@ -93,8 +93,8 @@ public class AutoClickManager : MonoBehaviour
 		if (pauseStatus) {
 				Debug.Log("AutoClickManager onPause");
               
-				// Saves the auto-click state and GameManager progress on pause so that resume can
-				// restore them.
+				// Saves the auto-click state, GameManager progress and the time of the pause so that
+				// resume can restore them and catch up.
 				PlayerPrefs.SetInt ("autoIsOn", autoIsOn);
 				PlayerPrefs.SetFloat ("endTime", endTime);	
 				PlayerPrefs.SetFloat ("clickPerTime", clickPerTime);	
@@ -103,6 +103,7 @@ public class AutoClickManager : MonoBehaviour
 				PlayerPrefs.SetInt ("nowClick", gManager.nowClick);
 				
 				PlayerPrefs.SetFloat ("health", gManager.health);
+				PlayerPrefs.SetString ("healthTime", System.DateTime.Now.Ticks.ToString ());
 				
 		} else {
 				Debug.Log("AutoClickManager onResume");
@@ -136,14 +137,15 @@ public class AutoClickManager : MonoBehaviour
 					Debug.Log ("diffTime" + diffTime.ToString ());
 					// If the time away exceeds the remaining budget, every remaining click is
 					// granted at once and auto mode ends. For example, endTime 30 with
-					// clickPerTime 2 grants 15. Otherwise the seconds away are only deducted from
-					// endTime.
+					// clickPerTime 2 grants 15. Otherwise the clicks for the seconds away are
+					// granted and those seconds are deducted from endTime.
 					if (diffTime > endTime) {
 					gManager.SetClick ((int)(endTime / clickPerTime));
 						PlayerPrefs.SetString ("healthTime", nowTime.ToString ());
 						autoIsOn = 0;
 						PlayerPrefs.SetInt ("autoIsOn", 0);
 					} else {
+						gManager.SetClick ((int)(diffTime / clickPerTime));
 						endTime -= diffTime;
 						PlayerPrefs.SetFloat ("endTime", endTime);	
 					}

@@ -77,6 +77,7 @@ public class CalneniaAdManager : MonoBehaviour
 
 		public void ShowIcon ()
 		{
+				AndroidIconAd.SetActive (true);
 		}
 
 		IEnumerator AdShow ()

@@ -8,6 +8,7 @@ public class GameCenterStart : MonoBehaviour
 
 	void Start()
 	{
+		Social.localUser.Authenticate (ProcessAuthentication);
 	}
 	
 	void Update ()
