@@ -91,7 +91,7 @@ namespace UnityEngine
 			return children [index];
 		}
 
-		public void SetParent (Transform value)
+		internal void SetParent (Transform value)
 		{
 			if ((object)parentTransform != null) {
 				parentTransform.children.Remove (this);

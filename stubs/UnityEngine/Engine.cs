@@ -199,7 +199,7 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public bool Contains (float pointX, float pointY)
+		internal bool Contains (float pointX, float pointY)
 		{
 			return pointX >= x && pointX < x + width && pointY >= y && pointY < y + height;
 		}
