@@ -2,6 +2,7 @@
 // example call. Objects live in the Driver (Driver.cs), which wakes, updates and destroys them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -153,16 +154,14 @@ namespace UnityEngine
 		public void SendMessage (string methodName, object value = null)
 		{
 			bool received = false;
-			foreach (Component component in components.ToArray ()) {
-				foreach (MethodInfo method in component.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
+			foreach (MonoBehaviour behaviour in activeInHierarchy ? components.OfType<MonoBehaviour> ().ToArray () : new MonoBehaviour[0]) {
+				MethodInfo method = Array.Find (behaviour.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
+					m => m.Name == methodName && m.GetParameters ().Length <= 1);
+				if (method != null) {
 					ParameterInfo[] parameters = method.GetParameters ();
-					if (method.Name != methodName || parameters.Length > 1 || !(component is MonoBehaviour) || !activeInHierarchy) {
-						continue;
-					}
 					object[] args = parameters.Length == 0 ? null : new object[] { value == null ? null : Convert.ChangeType (value, parameters [0].ParameterType) };
-					method.Invoke (component, BindingFlags.DoNotWrapExceptions, null, args, null);
+					method.Invoke (behaviour, BindingFlags.DoNotWrapExceptions, null, args, null);
 					received = true;
-					break;
 				}
 			}
 			if (!received) {
