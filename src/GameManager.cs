@@ -157,9 +157,12 @@ public class GameManager : MonoBehaviour
 	public void SetSabori (float num)
 	{
 		Debug.Log("SetSabori"+(num / saboriPenalty).ToString());
-			// Health only gains num / saboriPenalty when num exceeds saboriPenalty.
+			// Health only gains num / saboriPenalty when num exceeds saboriPenalty, up to 10000.
 			if (num > saboriPenalty) {
 				health += (num / saboriPenalty);
+				if (health > 10000) {
+					health = 10000;
+				}
 			}
 			PlayerPrefs.SetFloat ("health", health);
 		

@@ -30,6 +30,8 @@ public class TotalTimeManager : MonoBehaviour {
 			PlayerPrefs.SetInt("totalTime",totalTime + Mathf.RoundToInt(Time.time));
 		} else { 
 			Debug.Log("TotalTimeManager: applicationDidBecomeActive or onResume");
+			// Back to the base, so a reader adds this session's Time.time to it only once.
+			PlayerPrefs.SetInt("totalTime",totalTime);
 		}
 	}
 

@@ -26,11 +26,13 @@ public class UIButtonStats : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Starts the wipe in, then swaps the screens after eipeTime.
+	/// Starts the wipe in, then swaps the screens after eipeTime. A tap during the wipe starts the
+	/// wait again, so the screens swap once.
 	/// </summary>
 	void OnClick(){
 		//切り替え演出＆ステータス表示
 		wipeAnim.Play(wipeInAnimName);
+		StopCoroutine("ClickAfter");
 		StartCoroutine("ClickAfter");
 	}
 

@@ -27,13 +27,14 @@ public class UIButtonZukanOpen : MonoBehaviour {
 
 	/// <summary>
 	/// "(Clone)" is what Instantiate appends, so a second encyclopedia is not made while one is
-	/// open.
+	/// open. A tap during the wipe starts the wait again, so only one is made then too.
 	/// </summary>
 	void OnClick(){
 		//図鑑表示
 		if(null == GameObject.Find("UI Root heroList(Clone)")){
 			newObj.SetActive(false);
 			wipeAnim.Play(wipeInAnimName);
+			StopCoroutine("ClickAfter");
 			StartCoroutine("ClickAfter");
 		}
 	}

@@ -118,15 +118,18 @@ public class ClickerTests : Game
 	[Fact]
 	public void PlayTimeIsTheSavedBasePlusTimeOnPauseAndQuitAndTheStatsShowIt ()
 	{
-		PlayerPrefs.SetInt ("totalTime", 3600);
+		PlayerPrefs.SetInt ("totalTime", 3540);
 		Launch ();
-		Wait (3);
+		Wait (45);
 		Driver.Pause (true);
-		Assert.Equal (3603, PlayerPrefs.GetInt ("totalTime"));
+		Assert.Equal (3585, PlayerPrefs.GetInt ("totalTime"));
 		Driver.Pause (false);
-		Wait (2);
+		Send ("ButtonStats", "OnClick");
+		Wait (0.4f);
+		Assert.Equal ("0:59", Text ("Time"));
+		Wait (15);
 		Driver.Quit ();
-		Assert.Equal (3605, PlayerPrefs.GetInt ("totalTime"));
+		Assert.Equal (3600, PlayerPrefs.GetInt ("totalTime"));
 
 		Launch ();
 		Send ("ButtonStats", "OnClick");

@@ -14,6 +14,8 @@ public class ScreenTests : Game
 		Launch ();
 		GameObject home = GameObject.Find ("UI Home");
 		Send ("ButtonStats", "OnClick");
+		Frames (1);
+		Send ("ButtonStats", "OnClick");
 		Assert.Equal ("WipeIn", Get<Animation> ("Wipe").lastPlayed);
 		Wait (0.4f);
 		StatsDirector stats = Get<StatsDirector> ("UI Stats");
@@ -63,10 +65,13 @@ public class ScreenTests : Game
 		Launch ();
 		GameObject newMark = Get<GemDirector> ("GameManager").newObj;
 		newMark.SetActive (true);
+		Send ("ButtonZukan", "OnClick");
+		Frames (1);
 		OpenEncyclopedia ();
 		Send ("ButtonZukan", "OnClick");
 		Wait (0.4f);
 		Assert.Single (Driver.objects, o => o.name == "UI Root heroList(Clone)");
+		Assert.Equal (2000, GameObject.Find ("UI Home").transform.localPosition.x);
 		Assert.False (newMark.activeSelf);
 		Assert.Equal (10, GameObject.Find ("Grid").transform.childCount);
 		ZukanListSet obtained = Get<ZukanListSet> ("03");

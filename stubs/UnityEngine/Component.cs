@@ -61,9 +61,21 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
+		readonly Dictionary<string, IEnumerator> routines = new Dictionary<string, IEnumerator> ();
+
 		public void StartCoroutine (string methodName)
 		{
-			Driver.StartCoroutine (this, (IEnumerator)Call (methodName));
+			routines [methodName] = (IEnumerator)Call (methodName);
+			Driver.StartCoroutine (this, routines [methodName]);
+		}
+
+		/// <summary>Stops the last coroutine started under that name, wherever it waits.</summary>
+		public void StopCoroutine (string methodName)
+		{
+			IEnumerator routine;
+			if (routines.TryGetValue (methodName, out routine)) {
+				Driver.StopCoroutine (routine);
+			}
 		}
 	}
 

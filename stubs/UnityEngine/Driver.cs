@@ -147,6 +147,11 @@ namespace UnityEngine
 			}
 		}
 
+		internal static void StopCoroutine (IEnumerator routine)
+		{
+			coroutines.RemoveAll (r => r.Item2 == routine);
+		}
+
 		/// <summary>
 		/// Awake once the object is first active in the hierarchy, then OnEnable; OnDisable when it
 		/// stops being active or enabled. Nothing wakes while a scene is being built.
