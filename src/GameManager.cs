@@ -179,11 +179,11 @@ public class GameManager : MonoBehaviour
 	public void LevelUp ()
 	{
 		
-		int wSpeed = GetLevelPrice ();
+		int price = GetLevelPrice ();
 		
 		// Coins must be strictly greater than the price; an equal amount is not enough.
-		if (coin > wSpeed) {
-			coin -= wSpeed;
+		if (coin > price) {
+			coin -= price;
 			level ++;
 			SetLevelLabels ();
 			
@@ -208,14 +208,14 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	int GetLevelPrice ()
 	{
-		int wSpeed = level;
-		int s = 1;
-		while (wSpeed > 0) {
-			s *= 2;
-			wSpeed --;
+		int times = level;
+		int price = 1;
+		while (times > 0) {
+			price *= 2;
+			times --;
 		}
-		s *= 250;
-		return s;
+		price *= 250;
+		return price;
 		
 	}
 	void OnGUI ()
