@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class GameCenterStart : MonoBehaviour
 {
-	public GameCenterStart()
-	{
-	}
-
 	void Start()
 	{
 		Social.localUser.Authenticate (ProcessAuthentication);

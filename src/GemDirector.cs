@@ -148,8 +148,6 @@ public class GemDirector : MonoBehaviour
 				exp = PlayerPrefs.GetInt ("exp", 0);
 				levelUi.text = (level + 1).ToString ("00");
 		
-				float Percent = (float)(comp + 1) / (float)maxLevel;
-		
 				goldUi.text = exp.ToString ();
 				levelUpMadeUi.text = GetNextExp ().ToString ();
 		
@@ -164,7 +162,6 @@ public class GemDirector : MonoBehaviour
 		void SetCharaSet ()
 		{
 		
-				charaSet = null;
 				// At level 2 the slots fill as 0,1,2,0,1,2,... across all 100.
 				charaSet = new int[100];
 				int i = 0;		

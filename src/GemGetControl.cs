@@ -41,8 +41,7 @@ public class GemGetControl : MonoBehaviour {
 						
 						// Spawns myCharaNum + 1 effects, one per exp point granted.
 						for (int i = 0; i < myCharaNum + 1; i++) {
-								GameObject effObj = null;
-								effObj = (GameObject)Instantiate (destroyEffect);
+								GameObject effObj = (GameObject)Instantiate (destroyEffect);
 								effObj.transform.parent = gameObject.transform.parent;
 								effObj.transform.localPosition = gameObject.transform.localPosition;
 								effObj.transform.localScale = Vector3.one;

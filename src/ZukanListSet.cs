@@ -364,7 +364,7 @@ public class ZukanListSet : MonoBehaviour {
 		//ポップアップのゲームオブジェクト
 		popupObj = GameObject.Find("heroListSubWIndow");
 		//サブウインドウのスクリプトの取得用
-		sub = popupObj.GetComponent<ZukanSubWindow>() as ZukanSubWindow;
+		sub = popupObj.GetComponent<ZukanSubWindow>();
 	}
 
 	// Update is called once per frame

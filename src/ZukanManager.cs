@@ -76,7 +76,7 @@ public class ZukanManager : MonoBehaviour {
 			}
 		}else{
 			// For example, 7 obtained of 10 gives "70%".
-			completeLabel.text = ((float)nowOnFlagNum/(float)maxLevel*100).ToString("0") +"%";
+			completeLabel.text = ((float)nowOnFlagNum/maxLevel*100).ToString("0") +"%";
 		}
 		//エンディング＆エンドロール
 		if(PlayerPrefs.GetInt("ending",0) == 1){
