@@ -131,9 +131,8 @@ public class AutoClickManager : MonoBehaviour
 		
 						nowTime = System.DateTime.Now.Ticks;
 						saveTime = System.Convert.ToInt64 (PlayerPrefs.GetString ("healthTime"));
-						// Elapsed whole seconds since healthTime; there are 10,000,000 ticks per
-						// second.
-						diffTime = (nowTime - saveTime) / 10000000;
+						// Elapsed whole seconds since healthTime.
+						diffTime = (nowTime - saveTime) / System.TimeSpan.TicksPerSecond;
 					Debug.Log ("diffTime" + diffTime.ToString ());
 					// If the time away exceeds the remaining budget, every remaining click is
 					// granted at once and auto mode ends. For example, endTime 30 with

@@ -67,7 +67,7 @@ public class GemDirector : MonoBehaviour
 						saveTime = System.Convert.ToInt64 (PlayerPrefs.GetString ("gemTime"));
 						// Whole seconds since gemTime. With spawnTime 1, being away 5 s adds 5;
 						// the total is capped to 10 after Reset.
-						diffTime = (nowTime - saveTime) / 10000000;
+						diffTime = (nowTime - saveTime) / System.TimeSpan.TicksPerSecond;
 				
 						if (diffTime > spawnTime) {
 				
